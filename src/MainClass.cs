@@ -67,6 +67,10 @@ partial class MainClass {
 		list[a.FullName]=a;
 		AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(Resolve);
 	}
+
+	static void HandleException(object sender, UnhandledExceptionEventArgs e) {
+		MessageBox.Show(e.ExceptionObject.ToString(),"キャラ追加");
+	}
 	
 	[STAThread]
 	public static void Main(string[] Arguments) {
