@@ -35,13 +35,13 @@ partial class MainClass {
 		// The resolver is unhooked here, so later lookups depend on the plugin manager's list.
 		AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(Resolve);
 		PluginManager.LoadBaseLibrary();
-		PluginManager batm=new PluginManager();
+		PluginManager pluginManager=new PluginManager();
 		// These keys must match the full names stored by the static constructor, or the cast of a
 		// missing entry throws.
-		batm.LoadAsStandard((Assembly)list["utopiat.Host, Version=0.1.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"utopiat.Host.dll");
-		batm.LoadAsStandard((Assembly)list["Produire.Core, Version=0.1.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"Produire.Core.dll");
-		batm.LoadAsStandard((Assembly)list["utopiat.Control, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"utopiat.Control.dll");
-		batm.LoadAsStandard((Assembly)list["Produire.WinControl, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"Produire.WinControl.dll");
+		pluginManager.LoadAsStandard((Assembly)list["utopiat.Host, Version=0.1.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"utopiat.Host.dll");
+		pluginManager.LoadAsStandard((Assembly)list["Produire.Core, Version=0.1.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"Produire.Core.dll");
+		pluginManager.LoadAsStandard((Assembly)list["utopiat.Control, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"utopiat.Control.dll");
+		pluginManager.LoadAsStandard((Assembly)list["Produire.WinControl, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"Produire.WinControl.dll");
 		Assembly mainAssembly=Assembly.GetEntryAssembly();
 		
 		ScriptEngine.SetMessageNotifierName("Produire.CoreLibrary.WinFormMessageNotifier, Produire.WinControl, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11");
@@ -50,7 +50,7 @@ partial class MainClass {
 		se.SetDreamer();
 		se.SetInvokeControl();
 		ProduireFile file=ProduireFile.Load(mainAssembly,"キャラ追加","キャラクターインストーラー.rdrx");
-		if(file!=null) se.Run(file,batm);
+		if(file!=null) se.Run(file,pluginManager);
 	}
 	static MainClass() {
 		// Runs before Main, so the four runtime assemblies are in the list and the resolver is
