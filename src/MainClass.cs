@@ -36,12 +36,12 @@ partial class MainClass {
 		AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(Resolve);
 		PluginManager.LoadBaseLibrary();
 		PluginManager pluginManager=new PluginManager();
-		// These keys must match the full names stored by the static constructor, or the cast of a
+		// These keys must match the full names stored by the static constructor, or the lookup of a
 		// missing entry throws.
-		pluginManager.LoadAsStandard((Assembly)list["utopiat.Host, Version=0.1.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"utopiat.Host.dll");
-		pluginManager.LoadAsStandard((Assembly)list["Produire.Core, Version=0.1.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"Produire.Core.dll");
-		pluginManager.LoadAsStandard((Assembly)list["utopiat.Control, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"utopiat.Control.dll");
-		pluginManager.LoadAsStandard((Assembly)list["Produire.WinControl, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"Produire.WinControl.dll");
+		pluginManager.LoadAsStandard(list["utopiat.Host, Version=0.1.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"utopiat.Host.dll");
+		pluginManager.LoadAsStandard(list["Produire.Core, Version=0.1.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"Produire.Core.dll");
+		pluginManager.LoadAsStandard(list["utopiat.Control, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"utopiat.Control.dll");
+		pluginManager.LoadAsStandard(list["Produire.WinControl, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"],"Produire.WinControl.dll");
 		Assembly mainAssembly=Assembly.GetEntryAssembly();
 		
 		ScriptEngine.SetMessageNotifierName("Produire.CoreLibrary.WinFormMessageNotifier, Produire.WinControl, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11");
